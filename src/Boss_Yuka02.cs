@@ -312,7 +312,7 @@ namespace Shooting
 						var shoot2 = new Boss_YukaShoot02B(StageData, new PointF(OriginalPosition.X + 10, OriginalPosition.Y));
 						shoot2.LifeTime = 4 * 60;
 						// Above Easy the second shot of the pair is turned 180 degrees.
-						if (Difficulty > Game.Difficulty.Easy)
+						if (Difficulty > DifficultLevel.Easy)
 							shoot2.DirectionDegree = shoot2.DirectionDegree + 180;
 					}
 					else if ((Time - 120) % 374 == 2 * 60 + 20)
@@ -321,12 +321,12 @@ namespace Shooting
 					}
 					else if ((Time - 120) % 374 == 3 * 60)
 					{
-						if (Difficulty > Game.Difficulty.Easy)
+						if (Difficulty > DifficultLevel.Easy)
 							OnAction = new Boss_YukaShoot03(StageData).LifeTime;
 					}
 					else if ((Time - 120) % 374 == 3 * 60 + 40)
 					{
-						if (Difficulty > Game.Difficulty.ExEasy)
+						if (Difficulty >= DifficultLevel.Easy)
 							OnAction = new Boss_YukaShoot03(StageData).LifeTime;
 					}
 				}
@@ -399,7 +399,7 @@ namespace Shooting
 					DestPoint = new Point(BoundRect.Width - 50, 50);
 					Velocity = 7;
 				}
-				else if (Time == 180 && Difficulty > Game.Difficulty.Easy)
+				else if (Time == 180 && Difficulty > DifficultLevel.Easy)
 				{
 					var title = new BulletTitle(StageData, "恋符「Master Spark」");
 					title.DestPoint = new PointF(BoundRect.Width - 10, 52);
@@ -407,7 +407,7 @@ namespace Shooting
 				else if (Time == 200)
 				{
 					new SpellCard02_04(StageData);
-					if (Difficulty > Game.Difficulty.Easy)
+					if (Difficulty > DifficultLevel.Easy)
 						new SpellCard02_05(StageData);
 				}
 			}

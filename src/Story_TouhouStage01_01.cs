@@ -88,7 +88,7 @@ namespace Shooting
                     Boss.Enabled = true;
                     // Above Normal the track uses the two-argument overload. Normal and below pass
                     // the extra numeric arguments instead.
-                    if (Difficulty > Difficulty.Normal)
+                    if (Difficulty > DifficultLevel.Normal)
                         StageData.ChangeBGM(@".\BGM\悪戯に命を賭けて ～ Trick or Die.wav", false);
 
                     else
