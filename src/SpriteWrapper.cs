@@ -22,8 +22,7 @@ namespace Shooting
 
         public void Draw2D(TextureObject tex, float scale, float angle, PointF position, PointF center, Color color)
         {
-            Draw2D(tex.TXTure, tex.PosRect, new SizeF(tex.Width * scale, tex.Height * scale),
-                new PointF(center.X * scale, center.Y * scale), angle, position, color);
+            Draw2D(tex.TXTure, tex.PosRect, new SizeF(tex.Width * scale, tex.Height * scale), center, angle, position, color);
         }
 
         /// <summary>
@@ -31,12 +30,11 @@ namespace Shooting
         /// </summary>
         public void Draw2D(TextureObject tex, float scale, float angle, PointF position, Color color)
         {
-            Draw2D(tex.TXTure, tex.PosRect, new SizeF(tex.Width * scale, tex.Height * scale),
-                new PointF(tex.Width * scale / 2, tex.Height * scale / 2), angle, position, color);
+            Draw2D(tex.TXTure, tex.PosRect, new SizeF(tex.Width * scale, tex.Height * scale), tex.RotatingCenter, angle, position, color);
         }
 
         /// <summary>
-        /// Draws srcRect stretched to destSize, turned by angle about center, with center at position.
+        /// Draws srcRect stretched to destSize, turned by angle about center (in texture pixels), with center at position.
         /// </summary>
         public void Draw2D(Texture tex, Rectangle srcRect, SizeF destSize, PointF center, float angle, PointF position, Color color)
         {
@@ -46,7 +44,7 @@ namespace Shooting
             }
             float sx = destSize.Width / srcRect.Width;
             float sy = destSize.Height / srcRect.Height;
-            Sprite.Transform = Matrix.Scaling(sx, sy, 1) * Matrix.Translation(-center.X, -center.Y, 0)
+            Sprite.Transform = Matrix.Translation(-center.X, -center.Y, 0) * Matrix.Scaling(sx, sy, 1)
                 * Matrix.RotationZ(angle) * Matrix.Translation(position.X + Offset.X, position.Y + Offset.Y, 0);
             Sprite.Draw(tex, srcRect, new Vector3(0, 0, 0), new Vector3(0, 0, 0), color);
         }
