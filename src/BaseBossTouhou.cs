@@ -153,7 +153,8 @@ namespace Shooting
             {
                 return;
             }
-            base.Hurt((int)(damage * (1 - Armon)));
+            // Rounded: 1 - 0.8f is a hair below 0.2, so truncation would turn a 5 into 0.
+            base.Hurt((int)Math.Round(damage * (1 - Armon)));
         }
 
         /// <summary>
