@@ -68,6 +68,7 @@ namespace Shooting
                 if (OnSpell && HealthPoint <= 0 && Life > 0)
                 {
                     new SpellCardBonus(StageData, (SpellTime - Time) * 1000);
+                    new ItemBonus(StageData);
                 }
             }
             else

@@ -59,28 +59,6 @@ namespace Shooting
         }
 
         /// <summary>
-        /// With a DestPoint other than (0,0) the plane steers to it and stops on arrival (Velocity 0);
-        /// setting Velocity again restarts it.
-        /// </summary>
-        public override void Move()
-        {
-            if (DestPoint.X != 0 || DestPoint.Y != 0)
-            {
-                float dis = (float)GetDistance(DestPoint);
-                if (dis <= Velocity)
-                {
-                    OriginalPosition = DestPoint;
-                    Velocity = 0;
-                    Vx = 0;
-                    Vy = 0;
-                    return;
-                }
-                Direction = GetDirection(DestPoint);
-            }
-            base.Move();
-        }
-
-        /// <summary>
         /// True once dead, or once the plane has left the field after having been inside it:
         /// planes may spawn far outside.
         /// </summary>

@@ -274,10 +274,23 @@ namespace Shooting
         }
 
         /// <summary>
-        /// Advances the position by Velocity along Direction.
+        /// Advances the position by Velocity along Direction. With a DestPoint other than (0,0) it
+        /// steers to it and stops on arrival (Velocity 0); setting Velocity again restarts it.
         /// </summary>
         public virtual void Move()
         {
+            if (DestPoint.X != 0 || DestPoint.Y != 0)
+            {
+                if (GetDistance(DestPoint) <= Velocity)
+                {
+                    OriginalPosition = DestPoint;
+                    Velocity = 0;
+                    Vx = 0;
+                    Vy = 0;
+                    return;
+                }
+                Direction = GetDirection(DestPoint);
+            }
             Vx = (float)(Velocity * Math.Cos(Direction));
             Vy = (float)(Velocity * Math.Sin(Direction));
             OriginalPosition = new PointF(OriginalPosition.X + Vx, OriginalPosition.Y + Vy);

@@ -59,7 +59,7 @@ namespace Shooting
             // each time. On Lunatic a second, counter-turning spiral follows 15 frames later.
             if (Time % 90 == 20)
             {
-                new EmitterSaveEnegy3D(StageData, OriginalPosition, Color.OrangeRed);
+                new EmitterSaveEnegy2(StageData, OriginalPosition);
                 StageData.SoundPlay("se_ch02.wav");
                 OnAction = 60;
             }
@@ -130,10 +130,7 @@ namespace Shooting
 
         public override void GiveItems()
         {
-            for (int i = 0; i < 10; i++)
-            {
-                new PowerItem_Touhou(StageData, new PointF(OriginalPosition.X + Ran.Next(-49, 50), OriginalPosition.Y + Ran.Next(-49, 50)));
-            }
+            new PowerItemBig(StageData, OriginalPosition);
             for (int i = 0; i < 15; i++)
             {
                 new ScoreItem_Touhou(StageData, new PointF(OriginalPosition.X + Ran.Next(-49, 50), OriginalPosition.Y + Ran.Next(-49, 50)));

@@ -1,3 +1,5 @@
+using System.Drawing;
+
 namespace Shooting
 {
     /// <summary>
@@ -16,14 +18,15 @@ namespace Shooting
 
         public void Init()
         {
-            StageData = new StageDataPackage(GlobalData);
             StageData.MenuGroupList.Add(new MenuGroup_Main(StageData));
+            new GameTitle(StageData, "GameTitle", new Point(StageData.BoundRect.Width / 2, -100), new Point(StageData.BoundRect.Width / 2, 120));
             GlobalData.BGM_Play(@".\BGM\花映冢 ～ after Higan Retour.wav");
         }
 
         public void Ctrl()
         {
             StageData.TimeMain++;
+            StageData.CtrlAll();
             foreach (BaseMenuGroup group in StageData.MenuGroupList.ToArray())
             {
                 group.Ctrl();
@@ -32,6 +35,7 @@ namespace Shooting
 
         public void Show()
         {
+            StageData.ShowAll();
             foreach (BaseMenuGroup group in StageData.MenuGroupList)
             {
                 group.Show();
