@@ -24,13 +24,6 @@ namespace SlimDX.Direct3D9
 
     public enum SwapEffect { Discard = 1 }
 
-    public enum PresentInterval
-    {
-        Default = 0,
-        One = 1,
-        Immediate = unchecked((int)0x80000000),
-    }
-
     [Flags]
     public enum Usage
     {
@@ -194,18 +187,14 @@ namespace SlimDX.Direct3D9
         public LightType Type { get; set; }
         public Color4 Diffuse { get; set; }
         public Color4 Ambient { get; set; }
-        public Color4 Specular { get; set; }
         public Vector3 Position { get; set; }
         public Vector3 Direction { get; set; }
-        public float Range { get; set; }
-        public float Attenuation0 { get; set; }
     }
 
     public struct Material
     {
         public Color4 Diffuse { get; set; }
         public Color4 Ambient { get; set; }
-        public Color4 Emissive { get; set; }
     }
 
     public struct VertexElement
@@ -255,7 +244,6 @@ namespace SlimDX.Direct3D9
         public int BackBufferHeight { get; set; }
         public bool Windowed { get; set; } = true;
         public SwapEffect SwapEffect { get; set; } = SwapEffect.Discard;
-        public PresentInterval PresentationInterval { get; set; } = PresentInterval.Default;
     }
 
     /// <summary>Keeps the state it is given and draws nothing.</summary>

@@ -58,14 +58,9 @@ namespace SlimDX.DirectInput
         internal KeyboardState(IEnumerable<Key> keys)
         {
             pressed = new HashSet<Key>(keys);
-            PressedKeys = new List<Key>(pressed);
         }
 
-        public List<Key> PressedKeys { get; }
-
         public bool IsPressed(Key key) => pressed.Contains(key);
-
-        public bool IsReleased(Key key) => !pressed.Contains(key);
     }
 
     /// <summary>The keyboard of one window: the keys pressed and not yet released there.</summary>
@@ -92,8 +87,6 @@ namespace SlimDX.DirectInput
         }
 
         public void Acquire() { }
-
-        public void Unacquire() { }
 
         public KeyboardState GetCurrentState() => new KeyboardState(down);
 
