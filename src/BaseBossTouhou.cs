@@ -177,14 +177,10 @@ namespace Shooting
         }
 
         /// <summary>
-        /// The boss stays in sight while a dialogue disables it.
+        /// The boss runs its own phases at zero HP.
         /// </summary>
-        public override void Show()
+        protected override void Die()
         {
-            bool enabled = Enabled;
-            Enabled = true;
-            base.Show();
-            Enabled = enabled;
         }
         #endregion
     }

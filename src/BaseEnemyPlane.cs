@@ -46,13 +46,11 @@ namespace Shooting
             {
                 Entered = true;
             }
-            // The boss handles its own phases at zero HP.
-            if (HealthPoint <= 0 && Boss != this)
+            if (HealthPoint <= 0)
             {
                 Die();
-                return;
             }
-            if (ShootEnabled)
+            if (!Dead && ShootEnabled)
             {
                 Shoot();
             }
@@ -103,13 +101,13 @@ namespace Shooting
             {
                 MyPlane.PreMiss();
             }
-            if (HealthPoint <= 0 && Boss != this)
+            if (HealthPoint <= 0)
             {
                 Die();
             }
         }
 
-        private void Die()
+        protected virtual void Die()
         {
             if (Dead)
             {

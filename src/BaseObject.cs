@@ -301,7 +301,7 @@ namespace Shooting
         /// </summary>
         public virtual void Show()
         {
-            if (TxtureObject == null || !Enabled)
+            if (TxtureObject == null)
             {
                 return;
             }

@@ -191,9 +191,9 @@ namespace Shooting
                     next = new GameState_Title(GlobalData);
                     break;
             }
-            if (next != PausedStage)
+            if (!(next is GameState_PauseMenu))
             {
-                PausedStage = next is GameState_PauseMenu ? PausedStage : null;
+                PausedStage = null;
             }
             CurrentState = next;
             if (s.NeedInit)
