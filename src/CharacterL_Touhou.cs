@@ -21,10 +21,18 @@ namespace Shooting
         public override void Show()
         {
             // The speaker stands in front; the listener steps back and is dimmed.
-            float x = BoundRect.X + (Active ? 100 : 80);
+            float x = StandX(Active ? 100 : 80);
             Color c = Color.FromArgb(TransparentValue, Active ? Color.White : Color.Gray);
             Draw(TxtureObject2, x, c);
             Draw(TxtureObject, x, c);
+        }
+
+        /// <summary>
+        /// The x of a portrait standing inset from the field's left edge.
+        /// </summary>
+        protected virtual float StandX(float inset)
+        {
+            return BoundRect.X + inset;
         }
 
         private void Draw(TextureObject t, float x, Color c)

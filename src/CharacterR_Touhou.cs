@@ -1,38 +1,18 @@
-using System.Drawing;
-
 namespace Shooting
 {
     /// <summary>
-    /// 右边人物（BOSS）。TxtureObject2是底层（身体），TxtureObject是表情层。
+    /// 右边人物（BOSS）。TxtureObject2是底层（身体），TxtureObject是表情层。和左边人物一样，只是站在右边。
     /// </summary>
-    internal class CharacterR_Touhou : BaseStoryItem
+    internal class CharacterR_Touhou : CharacterL_Touhou
     {
-        public TextureObject TxtureObject2 { get; set; }
-
         public CharacterR_Touhou(StageDataPackage StageData, string textureName)
-            : base(StageData)
+            : base(StageData, textureName)
         {
-            TxtureObject = TextureObjectDictionary[textureName];
-            // Fades in over the first frames of the scene (BaseObject.Ctrl applies the velocity).
-            TransparentValue = 0;
-            TransparentVelocity = 15;
         }
 
-        public override void Show()
+        protected override float StandX(float inset)
         {
-            // The speaker stands in front; the listener steps back and is dimmed.
-            float x = BoundRect.Right - (Active ? 100 : 80);
-            Color c = Color.FromArgb(TransparentValue, Active ? Color.White : Color.Gray);
-            Draw(TxtureObject2, x, c);
-            Draw(TxtureObject, x, c);
-        }
-
-        private void Draw(TextureObject t, float x, Color c)
-        {
-            SizeF s = new SizeF(t.Width * (Mirrored ? -1 : 1), t.Height);
-            // The portrait stands on a line just above the bottom of the field.
-            SpriteMain.Draw2D(t.TXTure, t.PosRect, s, new PointF(s.Width / 2, s.Height / 2), 0,
-                new PointF(x, BoundRect.Bottom - 20 - t.Height / 2f), c);
+            return BoundRect.Right - inset;
         }
     }
 }
