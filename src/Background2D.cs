@@ -16,14 +16,7 @@ namespace Shooting
 
         public void Ctrl()
         {
-            foreach (BaseObject x in BackgroundList.ToArray())
-            {
-                x.Ctrl();
-                if (x.LifeTime != 0 && x.Time > x.LifeTime)
-                {
-                    BackgroundList.Remove(x);
-                }
-            }
+            StageDataPackage.RunForLifeTime(BackgroundList);
         }
 
         public void Show()

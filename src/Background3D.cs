@@ -59,22 +59,8 @@ namespace Shooting
                 warpLevel--;
             }
             // A piece or a particle leaves once it is passed (its OutBoundary).
-            foreach (BaseObject x in BackgroundList.ToArray())
-            {
-                x.Ctrl();
-                if (x.OutBoundary())
-                {
-                    BackgroundList.Remove(x);
-                }
-            }
-            foreach (BaseParticle3D x in BackgroundParticleList.ToArray())
-            {
-                x.Ctrl();
-                if (x.OutBoundary())
-                {
-                    BackgroundParticleList.Remove(x);
-                }
-            }
+            StageDataPackage.Run(BackgroundList, false);
+            StageDataPackage.Run(BackgroundParticleList, false);
         }
 
         public void Show()

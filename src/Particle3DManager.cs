@@ -31,14 +31,7 @@ namespace Shooting
 
         public void Ctrl()
         {
-            foreach (BaseParticle3D x in ParticleList.ToArray())
-            {
-                x.Ctrl();
-                if (x.OutBoundary())
-                {
-                    ParticleList.Remove(x);
-                }
-            }
+            StageDataPackage.Run(ParticleList, false);
         }
 
         public void Show()

@@ -157,17 +157,30 @@ namespace Shooting
             Run(ItemList, true);
             Run(EffectList, false);
             Particle3D.Ctrl();
-            foreach (BaseObject x in InterfaceList.ToArray())
+            RunForLifeTime(InterfaceList);
+        }
+
+        /// <summary>
+        /// Runs each object of list and removes it only once its LifeTime (if any) is over: the
+        /// HUD and the 2D backgrounds stand outside the field.
+        /// </summary>
+        public static void RunForLifeTime(List<BaseObject> list)
+        {
+            foreach (BaseObject x in list.ToArray())
             {
                 x.Ctrl();
                 if (x.LifeTime != 0 && x.Time > x.LifeTime)
                 {
-                    InterfaceList.Remove(x);
+                    list.Remove(x);
                 }
             }
         }
 
-        private static void Run<T>(List<T> list, bool hitCheck) where T : BaseObject
+        /// <summary>
+        /// Runs each object of list (over a snapshot, as objects may remove themselves), with its
+        /// hit checks when asked, and removes those whose OutBoundary() is true.
+        /// </summary>
+        public static void Run<T>(List<T> list, bool hitCheck) where T : BaseObject
         {
             foreach (T x in list.ToArray())
             {
