@@ -31,10 +31,7 @@ namespace Shooting
         public void Ctrl()
         {
             StageData.TimeMain++;
-            foreach (BaseMenuGroup group in StageData.MenuGroupList.ToArray())
-            {
-                group.Ctrl();
-            }
+            StageData.CtrlMenus();
             if (StageData.StateSwitchData != null)
             {
                 StageData.TimeMain = ResumeTime;
@@ -43,15 +40,11 @@ namespace Shooting
         }
 
         /// <summary>
-        /// The frozen stage, then the menus.
+        /// The frozen stage, with the menus drawn last.
         /// </summary>
         public void Show()
         {
             StageData.ShowAll();
-            foreach (BaseMenuGroup group in StageData.MenuGroupList)
-            {
-                group.Show();
-            }
         }
     }
 }

@@ -27,19 +27,12 @@ namespace Shooting
         {
             StageData.TimeMain++;
             StageData.CtrlAll();
-            foreach (BaseMenuGroup group in StageData.MenuGroupList.ToArray())
-            {
-                group.Ctrl();
-            }
+            StageData.CtrlMenus();
         }
 
         public void Show()
         {
             StageData.ShowAll();
-            foreach (BaseMenuGroup group in StageData.MenuGroupList)
-            {
-                group.Show();
-            }
         }
     }
 }

@@ -222,6 +222,18 @@ namespace Shooting
             }
             SpriteMain.Offset = PointF.Empty;
             InterfaceList.ForEach(x => x.Show());
+            MenuGroupList.ForEach(x => x.Show());
+        }
+
+        /// <summary>
+        /// One frame of the open menus; a group may open another or remove itself.
+        /// </summary>
+        public void CtrlMenus()
+        {
+            foreach (BaseMenuGroup group in MenuGroupList.ToArray())
+            {
+                group.Ctrl();
+            }
         }
         #endregion
     }
