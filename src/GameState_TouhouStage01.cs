@@ -53,7 +53,7 @@ namespace Shooting
 				new TextTwinkle(StageData, "ItemGetBorderLine01", new PointF(BoundRect.X + BoundRect.Width/2-168, BoundRect.Y+130)).TwinkleColor = System.Drawing.Color.OrangeRed;
 				new TextTwinkle(StageData, "ItemGetBorderLine01", new PointF(BoundRect.X + BoundRect.Width/2+158, BoundRect.Y+130)).TwinkleColor = System.Drawing.Color.OrangeRed;
 			}
-			else if(the[ 0] < TimeMain && TimeMain < the[ 0]+280)
+			else if(the[ 0] <= TimeMain && TimeMain < the[ 0]+280)
 			{
 				// A 44-tick cycle: a left enemy at 0, a right enemy at 22, over a 280-tick window,
 				// so i runs 0..6. For example, at the[0]+88, i=2 spawns at x=60 with speed 3.2.
@@ -67,7 +67,7 @@ namespace Shooting
 					new EnemyPlane_TouhouSmall01(StageData, "EnemyA1", new PointF(BoundRect.Width- 30*(i+1),-5), 3+0.1f*(i+1), Math.PI/2, 1);
 				}
 			}
-			else if(the[ 1] < TimeMain && TimeMain < the[ 1]+280)
+			else if(the[ 1] <= TimeMain && TimeMain < the[ 1]+280)
 			{
 				int i = (TimeMain-the[ 1])/44;
 				if((TimeMain-the[ 1])%44==0)
@@ -79,7 +79,7 @@ namespace Shooting
 					new EnemyPlane_TouhouSmall01(StageData, "EnemyA3", new PointF(BoundRect.Width/2+22*(i+1),-5), 3+0.1f*(i+1), Math.PI/2, 3);
 				}
 			}
-			else if(the[ 2] < TimeMain && TimeMain < the[ 2]+185)
+			else if(the[ 2] <= TimeMain && TimeMain < the[ 2]+185)
 			{
 				// A tighter 22-tick cycle over 185 ticks gives i 0..8. The speed gains 0.2 per
 				// step.
@@ -137,7 +137,7 @@ namespace Shooting
 				if(TimeMain == the[ 5])	{new EnemyPlane_TouhouBig01(StageData, "EnemyA8", new PointF(BoundRect.Width-100,-5), 2.5f+(float)Ran.NextDouble(), Math.PI/2, 1);}
 				if((TimeMain-the[ 5])%25==0)	{new EnemyPlane_TouhouSmall02(StageData, "EnemyA0", new PointF(Ran.Next(50, BoundRect.Width/2),-5), 2.5f+(float)Ran.NextDouble(), Math.PI/2, 0);}
 			}
-			else if(the[ 5] <= TimeMain+150 && TimeMain < the[ 5] +300)
+			else if(the[ 5]+150 <= TimeMain && TimeMain < the[ 5] +300)
 			{
 				if(TimeMain == the[ 5]+150)	{new EnemyPlane_TouhouBig01(StageData, "EnemyA8", new PointF(100,-5), 2.5f+(float)Ran.NextDouble(), Math.PI/2, 0);}
 				if((TimeMain-the[ 5])%25==0)	{new EnemyPlane_TouhouSmall02(StageData, "EnemyA1", new PointF(Ran.Next(BoundRect.Width/2, BoundRect.Width-50),-5), 2.5f+(float)Ran.NextDouble(), Math.PI/2, 1);}

@@ -113,7 +113,7 @@ namespace Shooting
             int TotalPlas = 0;
 
             // 字串化後切成 char array 從最後一個檢查起
-            char[] TimeClock = (TimeRemaining / 60f).ToString("F2").ToCharArray();
+            char[] TimeClock = (TimeRemaining / 60f).ToString("F2", System.Globalization.CultureInfo.InvariantCulture).ToCharArray();
 
             // Draws right to left: small, lowered decimals 14 px apart, then the larger integer
             // digits 24 px apart and shifted 25 px. For "5.50": 0 at X+35, 5 at X+21, the dot at

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -51,6 +52,31 @@ namespace Shooting.Tests
                 int start = game.StageData.TimeMain;
                 game.Frames(10);
                 Assert.Equal(start + 10, game.StageData.TimeMain);
+            }
+        }
+
+        [Fact]
+        public void Stage1WavesStartOnTheirMarksAndNoEarlier()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                StartStage1(game, 0, 0);
+                StageDataPackage data = game.StageData;
+                data.MyPlane.Life = 5;
+                // The first enemy of each of the first three waves comes on the wave's mark.
+                foreach (int mark in new[] { 110, 470, 860 })
+                {
+                    data.TimeMain = mark - 1;
+                    int before = data.EnemyPlaneList.OfType<EnemyPlane_TouhouSmall01>().Count();
+                    game.Frames(1);
+                    Assert.Equal(before + 1, data.EnemyPlaneList.OfType<EnemyPlane_TouhouSmall01>().Count());
+                }
+                // The fifth wave's small enemies come from its mark (2000) on, none before.
+                data.TimeMain = 1849;
+                game.Frames(150);
+                Assert.Empty(data.EnemyPlaneList.OfType<EnemyPlane_TouhouSmall02>());
+                game.Frames(1);
+                Assert.Single(data.EnemyPlaneList.OfType<EnemyPlane_TouhouSmall02>());
             }
         }
 
@@ -225,6 +251,12 @@ namespace Shooting.Tests
                 game.Frames(1);
                 Assert.Equal(boss.HealthPoint, hp.HP);
                 Assert.Equal(boss.SpellTime - boss.Time, clock.TimeRemaining);
+
+                // Where the decimal separator is a comma, the clock still draws its point.
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try { game.Frames(1); }
+                finally { CultureInfo.CurrentCulture = culture; }
             }
         }
     }
