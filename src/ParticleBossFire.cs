@@ -32,10 +32,6 @@ namespace Shooting
         public override void Ctrl()
         {
             base.Ctrl();
-            if (Time > 0)
-            {
-                TransparentValue -= 255 / LifeTime;
-            }
             if (Boss != null)
             {
                 // Every frame the position is overwritten with the boss position while a boss

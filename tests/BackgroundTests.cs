@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using Xunit;
 
 namespace Shooting.Tests
@@ -63,6 +64,11 @@ namespace Shooting.Tests
                 Assert.Equal(2, layer.WarpColorKey);
                 game.Frames(60);
                 Assert.NotEqual(white, layer.WarpTint(Color.White).ToArgb());
+                // The boss's flames fade by MaxTransparent / LifeTime a frame, 6 over their 40.
+                ParticleBossFire fire = game.StageData.Background.BackgroundList.OfType<ParticleBossFire>().Last();
+                int alpha = fire.TransparentValue;
+                game.Frames(10);
+                Assert.Equal(alpha - 60, fire.TransparentValue);
                 // The stage boss turns the warp off; the tint fades back within 60 frames.
                 game.StageData.TimeMain = 6195;
                 game.Until(() => game.StageData.Boss is Boss_Milk, 20);
