@@ -42,7 +42,7 @@ namespace Shooting
                 //弾初期化
                 Bullet_BendLaser bl = new Bullet_BendLaser(StageData, p, 5, Math.PI / 2, 2, 40);
                 bl.Direction = rad;
-                if ((Time - 1) / 20 == 2)
+                if ((Time - 1) / 20 == 1)
                 {
                     bl.DirectionVelocityDegree = -2;
                 }

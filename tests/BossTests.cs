@@ -90,6 +90,23 @@ namespace Shooting.Tests
         }
 
         [Fact]
+        public void HardCardsBendingLasersTurnOneWayThenTheOther()
+        {
+            using (GameDriver game = new GameDriver())
+            {
+                FlowTests.StartStage1(game, 2, 0);
+                StageDataPackage data = game.StageData;
+                BaseBossTouhou boss = Meet(game, 6200);
+                Play(game, () => boss.OnSpell, 400, () => { if (boss.Enabled && data.Story == null) boss.Hurt(10000); });
+                Play(game, () => Count<Boss01Shoot0X5>(data.EnemyPlaneList) == 1, 300);
+                data.BulletList.Clear();
+                Play(game, () => Count<Boss01Shoot0X5>(data.EnemyPlaneList) == 0, 30);
+                var turns = data.BulletList.OfType<Bullet_BendLaser>().Select(x => x.DirectionVelocityDegree);
+                Assert.Equal(new float[] { -2, 2 }, turns.Distinct().OrderBy(x => x));
+            }
+        }
+
+        [Fact]
         public void MidBossLeavingLetsStage3GoOn()
         {
             using (GameDriver game = new GameDriver())
