@@ -91,6 +91,10 @@ namespace Shooting
                     {
                         disDir -= 2 * Math.PI;
                     }
+                    else if (disDir < -Math.PI)
+                    {
+                        disDir += 2 * Math.PI;
+                    }
 
                     // A far or misaligned shot turns a quarter of the gap each tick, so a 0.8 rad
                     // gap turns by 0.2. Within 50 px, or under 0.02 rad, it snaps onto the target.
