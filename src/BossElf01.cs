@@ -21,7 +21,7 @@ namespace Shooting
             TxtureObjects = TO;
             TxtureObject = TxtureObjects[0, 0];
             // Enters from 20 px above the field and flies at speed 7 to the centre, 150 px down.
-            OriginalPosition = new System.Drawing.PointF((float)(BoundRect.Width / 2), -20);
+            OriginalPosition = new System.Drawing.PointF(BoundRect.Width / 2, -20);
             DestPoint = (System.Drawing.PointF)new System.Drawing.Point(BoundRect.Width / 2, 150);
             MaxHP = 12000;
             HealthPoint = MaxHP;
@@ -46,7 +46,7 @@ namespace Shooting
             }
             else
             {
-                DestPoint = new System.Drawing.PointF((float)(BoundRect.Width / 2), -100);
+                DestPoint = new System.Drawing.PointF(BoundRect.Width / 2, -100);
                 Velocity = 3;
                 MoveToPoint(DestPoint);
                 Background3D.WarpEnabled = false;
@@ -152,7 +152,7 @@ namespace Shooting
                         var B1 = new BaseBullet_Touhou(StageData, @"bullet1_10", localStartPoint,
                           2.5f,
                          angle,
-                         (byte)10);
+                         10);
                         B1.Region = 3;
 
                         angle += System.Math.PI * 2 / shootCountBasis;
@@ -174,7 +174,7 @@ namespace Shooting
                         var B1 = new BaseBullet_Touhou(StageData, @"bullet1_10", localStartPoint,
                           2.5f,
                          angle,
-                         (byte)10);
+                         10);
                         B1.Region = 3;
 
                         angle += System.Math.PI * 2 / shootCountBasis;
@@ -198,19 +198,19 @@ namespace Shooting
                         var B1 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.5f,
                          angle,
-                         (byte)10);
+                         10);
                         B1.Region = 3;
 
                         var B2 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.3f,
                          angle,
-                         (byte)10);
+                         10);
                         B2.Region = 3;
 
                         var B3 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.1f,
                          angle,
-                         (byte)10);
+                         10);
                         B3.Region = 3;
 
 
@@ -234,7 +234,7 @@ namespace Shooting
                         var B1 = new BaseBullet_Touhou(StageData, @"bullet1_10", localStartPoint,
                           2.7f,
                          angle,
-                         (byte)10);
+                         10);
                         B1.Region = 3;
 
                         angle += System.Math.PI * 2 / shootCountBasis;
@@ -248,19 +248,19 @@ namespace Shooting
                         var B1 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.5f,
                          angle - 0.3f,
-                         (byte)10);
+                         10);
                         B1.Region = 3;
 
                         var B2 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.3f,
                          angle - 0.3f,
-                         (byte)10);
+                         10);
                         B2.Region = 3;
 
                         var B3 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.1f,
                          angle - 0.3f,
-                         (byte)10);
+                         10);
                         B3.Region = 3;
                         localStartPoint = new System.Drawing.PointF(
                             (float)(OriginalPosition.X + 30 * System.Math.Cos(angle - 0.2f)),
@@ -270,19 +270,19 @@ namespace Shooting
                         var B4 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.5f,
                          angle + 0.3f,
-                         (byte)10);
+                         10);
                         B4.Region = 3;
 
                         var B5 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.3f,
                          angle + 0.3f,
-                         (byte)10);
+                         10);
                         B5.Region = 3;
 
                         var B6 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.1f,
                          angle + 0.3f,
-                         (byte)10);
+                         10);
                         B6.Region = 3;
 
 
@@ -313,7 +313,7 @@ namespace Shooting
                         var B1 = new BaseBullet_Touhou(StageData, @"bullet1_10", localStartPoint,
                           2.7f,
                          angle,
-                         (byte)10);
+                         10);
                         B1.Region = 3;
 
                         angle += System.Math.PI * 2 / shootCountBasis;
@@ -330,19 +330,19 @@ namespace Shooting
                         var B1 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.5f,
                          angle - 0.1f,
-                         (byte)10);
+                         10);
                         B1.Region = 3;
 
                         var B2 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.3f,
                          angle - 0.2f,
-                         (byte)10);
+                         10);
                         B2.Region = 3;
 
                         var B3 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2f,
                          angle - 0.3f,
-                         (byte)10);
+                         10);
                         B3.Region = 3;
                         localStartPoint = new System.Drawing.PointF(
                             (float)(OriginalPosition.X + 30 * System.Math.Cos(angle - 0.2f)),
@@ -352,19 +352,19 @@ namespace Shooting
                         var B4 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.5f,
                          angle + 0.1f,
-                         (byte)10);
+                         10);
                         B4.Region = 3;
 
                         var B5 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2.3f,
                          angle + 0.2f,
-                         (byte)10);
+                         10);
                         B5.Region = 3;
 
                         var B6 = new BaseBullet_Touhou(StageData, @"bullet4_10", localStartPoint,
                           2f,
                          angle + 0.3f,
-                         (byte)10);
+                         10);
                         B6.Region = 3;
                         angle += System.Math.PI * 2 / shootCountBasis;
 

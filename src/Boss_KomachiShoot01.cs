@@ -54,7 +54,7 @@ namespace Shooting
                         AngularVelocityDegree = 1f,
                         Time1 = 50, 
                     };
-                    me.Velocity1 = (int)Difficulty == 0 ? 4.5f - omiga : 5.4f - omiga;
+                    me.Velocity1 = Difficulty == DifficultLevel.Easy ? 4.5f - omiga : 5.4f - omiga;
                     
                     di += Math.PI * 2 / Chain;
 

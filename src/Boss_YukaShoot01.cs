@@ -15,7 +15,7 @@ namespace Shooting
         {
             // n1 is 3 on Easy and 5 otherwise. n2 is 28 + 3 × difficulty², e.g. a value of 2 gives
             // 40.
-            int n1 = ((int)Difficulty == (int)DifficultLevel.Easy) ? 3 : 5;
+            int n1 = (Difficulty == DifficultLevel.Easy) ? 3 : 5;
             int n2 = 28 + (int)Difficulty * (int)Difficulty * 3;
             int r = 40;
             double d = Direction;

@@ -41,7 +41,7 @@ namespace Shooting
             {
                 if (HitCheck(EnemyPlaneList[i], Region))
                 {
-                    EnemyPlaneList[i].HealthPoint -= (int)20;
+                    EnemyPlaneList[i].HealthPoint -= 20;
                     // An enemy in range loses 20 HP every frame and is removed only once HP goes
                     // below zero.
                     if (EnemyPlaneList[i].HealthPoint < 0)

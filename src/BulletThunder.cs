@@ -65,7 +65,7 @@ namespace Shooting
             // The bolt length is Height * ScaleLength. Only its middle 60%, widened by the
             // player's Region, can hit. With Height 64 and ScaleLength 2, the length is 128, so
             // num2 must lie between 25.6 - R and 102.4 + R.
-            if (Math.Abs(num) < (double)(this.Region * base.Scale + MyPlane.Region) && num2 > (double)(-(double)MyPlane.Region + (float)this.TxtureObject.Height * base.ScaleLength * 0.2f) && num2 < (double)((float)this.TxtureObject.Height * base.ScaleLength + MyPlane.Region - (float)this.TxtureObject.Height * base.ScaleLength * 0.2f))
+            if (Math.Abs(num) < (double)(this.Region * base.Scale + MyPlane.Region) && num2 > (double)(-(double)MyPlane.Region + TxtureObject.Height * base.ScaleLength * 0.2f) && num2 < (double)(TxtureObject.Height * base.ScaleLength + MyPlane.Region - TxtureObject.Height * base.ScaleLength * 0.2f))
             {
                 return true;
             }

@@ -48,7 +48,7 @@ namespace Shooting
             if (this.Selected)
             {
                 this.ColorValue = Color.White;
-                this.TransparentVelocity = (byte)25;
+                this.TransparentVelocity = 25;
                 DestPoint = DestPoint1;
             }
             else

@@ -30,7 +30,7 @@ namespace Shooting
                     var PB = new ParticleBack(StageData, "snow", p, 0, r + System.Math.PI) { AngularVelocity = Ran.Next(10) / 100f, TransparentValue = 200, LifeTime = Ran.Next(30, 50), Scale = Ran.Next(80, 100) / 100f };
                     // Speed d / LifeTime makes each particle reach the centre as its life ends,
                     // e.g. 180 px over 45 frames gives 4 px per frame.
-                    PB.Velocity = (float)d / (float)PB.LifeTime;
+                    PB.Velocity = (float)d / PB.LifeTime;
                 }
             }
         }

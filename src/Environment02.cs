@@ -104,9 +104,9 @@ namespace Shooting
             // Runs at most once per frame, acting as an if. Fog green climbs 1 per frame up to 90.
             while (TimeMain > 1100 && TimeMain < 9000)
             {
-                int r = (int)((FogColor.R < 0) ? FogColor.R + 1 : FogColor.R);
-                int g = (int)((FogColor.G < 90) ? FogColor.G + 1 : FogColor.G);
-                int b = (int)((FogColor.B < 0) ? FogColor.B + 1 : FogColor.B);
+                int r = (FogColor.R < 0) ? FogColor.R + 1 : FogColor.R;
+                int g = (FogColor.G < 90) ? FogColor.G + 1 : FogColor.G;
+                int b = (FogColor.B < 0) ? FogColor.B + 1 : FogColor.B;
                 FogColor = Color.FromArgb(r, g, b);
                 break;
             };
@@ -114,9 +114,9 @@ namespace Shooting
             {
                 // After frame 9000 the fog fades toward (70,170,240), with blue rising 2 per
                 // frame.
-                int r = (int)((FogColor.R < 70) ? FogColor.R + 1 : FogColor.R);
-                int g = (int)((FogColor.G < 170) ? FogColor.G + 1 : FogColor.G);
-                int b = (int)((FogColor.B < 240) ? FogColor.B + 2 : FogColor.B);
+                int r = (FogColor.R < 70) ? FogColor.R + 1 : FogColor.R;
+                int g = (FogColor.G < 170) ? FogColor.G + 1 : FogColor.G;
+                int b = (FogColor.B < 240) ? FogColor.B + 2 : FogColor.B;
                 FogColor = Color.FromArgb(r, g, b);
                 break;
             };
@@ -155,7 +155,7 @@ namespace Shooting
             DeviceMain.SetTextureStageState(0, TextureStage.AlphaArg2, TextureArgument.Diffuse);
             DeviceMain.SetTransform(TransformState.View, Matrix.LookAtLH(CameraPosition, CameraTarget, CameraDirection));
             // 90° field of view, square aspect, depth range 1 to 10000.
-            DeviceMain.SetTransform(TransformState.Projection, Matrix.PerspectiveFovLH((float)1 * (float)Math.PI / 2, 1, 1, 10000));
+            DeviceMain.SetTransform(TransformState.Projection, Matrix.PerspectiveFovLH((float)Math.PI / 2, 1, 1, 10000));
             DeviceMain.SetRenderState(RenderState.FogEnable, true);
             DeviceMain.SetRenderState(RenderState.FogTableMode, FogMode.Linear);
             DeviceMain.SetRenderState(RenderState.FogColor, FogColor.ToArgb());

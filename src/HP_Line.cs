@@ -93,7 +93,7 @@ namespace Shooting
         {
             // Width scales with HP / MaxHP. For example, a texture width of 400 with HP 1500 and
             // MaxHP 3000 gives 200.
-            SizeF Sz = new SizeF((float)(TxtureObject.Width * HP / MaxHP), (float)(TxtureObject.Height));
+            SizeF Sz = new SizeF(TxtureObject.Width * HP / MaxHP, TxtureObject.Height);
 
             SpriteMain.Draw2D(TxtureObject.TXTure, TxtureObject.PosRect, Sz,
                 new PointF(0, 0), 0, OriginalPosition, Color.FromArgb(TransparentValue, Color.White));

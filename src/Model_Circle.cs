@@ -43,7 +43,7 @@ namespace Shooting {
 				
 				// Inner edge at radius 92, outer edge at 108, giving a band Width wide.
 				r = Radius - Width/2;
-				V = (float)(i % (Length/3))/((float)(Length/3));
+				V = i % (Length/3) / (float)(Length/3);
 				vertices[2*i] = new TexturedVertex(new Vector3(r*(float)Math.Cos(d),r*(float)Math.Sin(d),0),new Vector2(x1,V));
 				
 				r = Radius + Width/2;

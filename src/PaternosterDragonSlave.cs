@@ -6,7 +6,7 @@ namespace Shooting
         public PaternosterDragonSlave(StageDataPackage StageData)
             : base(StageData)
         {
-            Position = new System.Drawing.PointF((BoundRect.Left + BoundRect.Right) / 2, (float)(BoundRect.Top + 200));
+            Position = new System.Drawing.PointF((BoundRect.Left + BoundRect.Right) / 2, BoundRect.Top + 200);
             Velocity = 0.0f;
             Direction = System.Math.PI / 2;
             Active = false;

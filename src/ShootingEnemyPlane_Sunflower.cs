@@ -151,7 +151,7 @@ namespace Shooting
                 a.Velocity1 = 0.2f;
                 a.Time2 = 80;
                 // Difficulty 0 gets a slower second speed.
-                a.Velocity2 = (int)Difficulty == 0 ? 1.5f : 2f;
+                a.Velocity2 = Difficulty == DifficultLevel.Easy ? 1.5f : 2f;
                 a.Region = 3;
                 BaseDirection += 2 * Math.PI / DirectionNum;
             }

@@ -57,7 +57,7 @@ namespace Shooting
                         );
                     Bullet_Touhou_01 B = new Bullet_Touhou_01_02(StageData, "bullet21_6", StartPoint,
                         4f,
-                        D, (byte)13);
+                        D, 13);
                     B.Region = 8;
                     B.Time1 = 25;
                     // D − Direction is 2πi / shootCount, so Velocity1 swings between 1 and 3 in
@@ -76,7 +76,7 @@ namespace Shooting
                         {
                             var B2 = new Bullet_Touhou_01(StageData, @"bullet1_13", StartPoint,
                                 2f,
-                                D, (byte)13);
+                                D, 13);
                             B2.Region = 3;
                         }
                     }
@@ -86,20 +86,20 @@ namespace Shooting
                         {
                             var B2 = new Bullet_Touhou_01_02(StageData, "bullet21_6", StartPoint,
                                 4f,
-                                -D, (byte)13);
+                                -D, 13);
                             B2.Region = 8;
                             B2.Time1 = 25;
                             // The speed uses D, not −D, so it matches the mirrored partner.
                             B2.Velocity1 = 2f + (float)System.Math.Sin((D - Direction) * 5);
                             B2.SizeValue = 48;
                             B2.LifeTime = 40;
-                            ((Bullet_Touhou_01_02)B2).SubBulletName = @"bullet4_13";
+                            B2.SubBulletName = @"bullet4_13";
                         }
                         else
                         {
                             var B2 = new Bullet_Touhou_01(StageData, @"bullet1_13", StartPoint,
                                 2f,
-                                -D, (byte)13);
+                                -D, 13);
                             B2.Region = 3;
 
                         }

@@ -23,7 +23,7 @@ namespace Shooting
             for (int i = 0; i < 10; i++)
             {
                 ParticleWater waterParticle = new ParticleWater(StageData, 
-            new PointF((float)Ran.Next(BoundRect.Left,BoundRect.Right), BoundRect.Bottom + 30), Ran.Next(1, 7), -Math.PI / 2 - 1 + (float)Ran.Next(20)/10f);
+            new PointF(Ran.Next(BoundRect.Left, BoundRect.Right), BoundRect.Bottom + 30), Ran.Next(1, 7), -Math.PI / 2 - 1 + Ran.Next(20) / 10f);
 
             }
             if (Time == 35)

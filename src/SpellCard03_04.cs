@@ -66,13 +66,13 @@ namespace Shooting
                 int t = 44;
                 if (Time % 440 == 1)
                 {
-                    ((BaseBossTouhou)Boss).RandomMove1(1, 25);
+                    Boss.RandomMove1(1, 25);
                     Boss.DestPoint = new PointF(Boss.DestPoint.X, BoundRect.Height - 20);
                     StageData.SoundPlay("se_slash.wav");
                 }
                 else if (Time % 440 == 2 * t + 1)
                 {
-                    ((BaseBossTouhou)Boss).RandomMove1(1, 15);
+                    Boss.RandomMove1(1, 15);
                     Boss.DestPoint = new PointF(Boss.DestPoint.X, BoundRect.Height - 80);
                     StageData.SoundPlay("se_slash.wav");
                 }
@@ -84,13 +84,13 @@ namespace Shooting
                 {
                     if (Time % 440 == t + 1)
                     {
-                        ((BaseBossTouhou)Boss).RandomMove1(1, 15);
+                        Boss.RandomMove1(1, 15);
                         Boss.DestPoint = new PointF(Boss.DestPoint.X, BoundRect.Height - 50);
                         StageData.SoundPlay("se_slash.wav");
                     }
                     else if (Time % 440 == 3 * t + 1)
                     {
-                        ((BaseBossTouhou)Boss).RandomMove1(1, 15);
+                        Boss.RandomMove1(1, 15);
                         Boss.DestPoint = new PointF(Boss.DestPoint.X, BoundRect.Height - 80);
                         StageData.SoundPlay("se_slash.wav");
                     }
