@@ -14,11 +14,10 @@ namespace Shooting
         static void Main()
         {
             //设置同名词程序运行时，后运行的程序自动退出
-            bool ret;
-            // ret is true only when this process creates the named mutex. A second copy finds it
-            // already present and shows the warning.
-            Mutex run = new System.Threading.Mutex(false, "AA", out ret);
-            if (ret)
+            bool createdNew;
+            // A second copy finds the named mutex already present and shows the warning.
+            Mutex run = new System.Threading.Mutex(false, "AA", out createdNew);
+            if (createdNew)
             {
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
