@@ -7,17 +7,17 @@ namespace Shooting
 {
     public class CharacterMenuItem : BaseMenuItem
     {
-        private PointF dx;
-        private PointF dy;
+        private PointF destPoint1;
+        private PointF destPoint2;
         public PointF DestPoint1
         {
-            get { return dx; }
-            set { dx = value; }
+            get { return destPoint1; }
+            set { destPoint1 = value; }
         }
         public PointF DestPoint2
         {
-            get { return dy; }
-            set { dy = value; }
+            get { return destPoint2; }
+            set { destPoint2 = value; }
         }
 
         public CharacterMenuItem(StageDataPackage StageData, string textureName)
