@@ -23,9 +23,9 @@ namespace Shooting
             // with Count 5 shows 00123, and higher digits beyond Count are dropped.
             for (int i = 0; i < Count; i++)
             {
-                int num = n % 10;
+                int digit = n % 10;
                 n /= 10;
-                TextureObject texturegetter = TextureObjectDictionary[num.ToString()];
+                TextureObject texturegetter = TextureObjectDictionary[digit.ToString()];
                SpriteMain.Draw2D(texturegetter.TXTure, texturegetter.PosRect, new SizeF(texturegetter.Width, texturegetter.Height), texturegetter.RotatingCenter, 0, new PointF(Position.X + NumWidth * (Count - i - 1), Position.Y), Color.White);
             }
         }
