@@ -21,12 +21,12 @@ namespace Shooting
             };
             // Items start stacked at (100, 90) and slide into a column 30 apart. Item i ends at y
             // = 80 + 30i, so the seventh track sits at y = 260.
-            int startY = 100;
+            int x = 100;
             int destY = 80;
             foreach (BaseMenuItem item in MenuItemList)
             {
-                item.Position = new System.Drawing.PointF(startY, 90);
-                item.DestPoint = new System.Drawing.PointF(startY, destY);
+                item.Position = new System.Drawing.PointF(x, 90);
+                item.DestPoint = new System.Drawing.PointF(x, destY);
                 destY += 30;
             }
             // The index starts at 0, so the first track is highlighted when the menu opens.
@@ -52,7 +52,6 @@ namespace Shooting
             // The LastZ check keeps a held Z from replaying the track on every tick.
             if (KClass.Key_Z && LastZ == 0)
             {
-                StageDataPackage temStageData = new StageDataPackage(StageData.GlobalData);
                 // Case labels must match the item names above character for character, including
                 // the full-width ｔ in the second title. A name with no case falls to the default
                 // branch, which switches state instead of playing music.
