@@ -5,10 +5,8 @@ namespace Shooting
 {
     class MenuGroup_WeaponSelect:BaseMenuGroup
     {
-        bool StageSelect;
         public MenuGroup_WeaponSelect(StageDataPackage StageData,bool StageSelect):base(StageData)
         {
-            this.StageSelect = StageSelect;
             MenuSelectIndex = 0;
             MenuItemList = new List<BaseMenuItem>()
             {
@@ -20,20 +18,20 @@ namespace Shooting
             // Items start off to the left at y 48 and slide to staggered destinations. The x
             // values are 400, 340, 240 and 100, and the y values are 48, 144, 240 and 336.
             int x, y0, y;
-            int dx, dy0, dy;
+            int dx, ddx, dy;
             x = 400;
             y0 = y = 48;
             dy = 96;
 
             dx = -200;
-            dy0 = 40;
+            ddx = 40;
             int counter = 0;
             foreach (var v in MenuItemList)
             {
                 v.Position = new PointF(x + dx, y);
                 v.DestPoint = new PointF(x, y0);
                 y0 += dy;
-                x = x - 60 - counter * dy0;
+                x = x - 60 - counter * ddx;
                 dx = dx - 100;
                 counter++;
             }
