@@ -64,7 +64,7 @@ namespace Shooting
                 BG1.Delay = TimeEvent[0];
                 BG1.LifeTime = TimeEvent[0] + 200;
 
-                BackgroundGroup03 BG2 = new BackgroundGroup03(this.StageData);
+                new BackgroundGroup03(this.StageData);
 
                 BulletTitle BulletTitle_RPN = new BulletTitle(this.StageData, "彼岸帰航 ～ Titanic of Stygian",
                     new Point(this.BoundRect.Width, this.BoundRect.Height - 30));
@@ -85,8 +85,8 @@ namespace Shooting
             {
                 // Objects here and below are not kept; they take effect only through what their
                 // constructors do with StageData.
-                StageTitle3D StageName_3D = new StageTitle3D(this.StageData, "StageTitle03");
-                StageTitlePetal2 PT = new StageTitlePetal2(this.StageData);
+                new StageTitle3D(this.StageData, "StageTitle03");
+                new StageTitlePetal2(this.StageData);
             }
             else if (TimeMain == TimeEvent[0] + 80)
             {
@@ -166,7 +166,7 @@ namespace Shooting
                 // the upper bounds are exclusive.
                 if ((TimeMain - TimeEvent[32]) % 11 == 0)
                 {
-                    EnemyPlane_TouhouGhost Enemy_G01 = new EnemyPlane_TouhouGhost(this.StageData,
+                    new EnemyPlane_TouhouGhost(this.StageData,
                         new PointF(Ran.Next(20, this.BoundRect.Width - 20), Ran.Next(20, 100)), 1.0f, Math.PI / 2, 0);
                 }
             }
@@ -175,7 +175,7 @@ namespace Shooting
                 if ((TimeMain - TimeEvent[33]) % 11 == 0)
                 {
                     // Speed Ran.Next(10,20)/10f ranges from 1.0 to 1.9.
-                    EnemyPlane_TouhouGhost Enemy_G01 = new EnemyPlane_TouhouGhost(this.StageData,
+                    new EnemyPlane_TouhouGhost(this.StageData,
                         new PointF(Ran.Next(20, this.BoundRect.Width - 20), Ran.Next(20, 100)), Ran.Next(10, 20) / 10f, Math.PI / 2, 1);
                 }
             }
@@ -184,11 +184,11 @@ namespace Shooting
                 // Frame 3860, 20 frames after the last ghost window closes. Bullets are cleared
                 // before the boss appears.
                 StageData.RemoveBullets();
-                Boss_Komachi01 B01 = new Boss_Komachi01(StageData);
+                new Boss_Komachi01(StageData);
 
                 // Boss is read right after construction, so the boss constructor must have set it,
                 // or this line throws.
-                EmitterBossFire EM_01 = new EmitterBossFire(this.StageData, this.Boss.OriginalPosition, Color.OrangeRed);
+                new EmitterBossFire(this.StageData, this.Boss.OriginalPosition, Color.OrangeRed);
 
                 MagicCircle MC1 = new MagicCircle(StageData, "MagicCircleSix");
                 MC1.Scale = 1.5f;
@@ -256,7 +256,7 @@ namespace Shooting
                     // Frames 6890 to 7539 give 60 Ghost01 spawns.
                     if ((TimeMain - TimeEvent[70]) % 11 == 0)
                     {
-                        EnemyPlane_TouhouGhost01 Enemy_G01 = new EnemyPlane_TouhouGhost01(this.StageData,
+                        new EnemyPlane_TouhouGhost01(this.StageData,
                             new PointF(Ran.Next(20, this.BoundRect.Width - 20), Ran.Next(20, 100)), 1.0f, Math.PI / 2, 0);
                     }
                 }
@@ -265,7 +265,7 @@ namespace Shooting
                     if ((TimeMain - TimeEvent[71]) % 11 == 0)
                     {
                         // Speed Ran.Next(8,15)/10f ranges from 0.8 to 1.4.
-                        EnemyPlane_TouhouGhost01 Enemy_G01 = new EnemyPlane_TouhouGhost01(this.StageData,
+                        new EnemyPlane_TouhouGhost01(this.StageData,
                             new PointF(Ran.Next(20, this.BoundRect.Width - 20), Ran.Next(20, 100)), Ran.Next(8, 15) / 10f, Math.PI / 2, 1);
                     }
                 }
@@ -274,9 +274,9 @@ namespace Shooting
                     // Frame 8360. The second boss appears only if no boss is present on that exact
                     // frame.
                     StageData.RemoveBullets();
-                    Boss_Komachi02 B02 = new Boss_Komachi02(StageData);
+                    new Boss_Komachi02(StageData);
 
-                    EmitterBossFire EM_01 = new EmitterBossFire(this.StageData, this.Boss.OriginalPosition, Color.OrangeRed);
+                    new EmitterBossFire(this.StageData, this.Boss.OriginalPosition, Color.OrangeRed);
 
                     MagicCircle MC1 = new MagicCircle(StageData, "MagicCircleSix");
                     MC1.Scale = 1.5f;
