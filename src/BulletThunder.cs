@@ -10,11 +10,11 @@ namespace Shooting
 {
     internal class BulletThunder : BaseBullet
     {
-        private TextureObject[] dp;
+        private TextureObject[] txtureObjects;
         public TextureObject[] TxtureObjects
         {
-            get { return dp; }
-            set { dp = value; }
+            get { return txtureObjects; }
+            set { txtureObjects = value; }
         }
         public BulletThunder(StageDataPackage StageData, PointF Position, float Velocity, double Direction)
             : base(StageData, null, Position, Velocity, Direction)
@@ -53,19 +53,18 @@ namespace Shooting
         }
         public override bool HitCheck(BaseObject MyPlane)
         {
-            // Rotate the player's offset into the bolt's frame. num2 becomes the distance along
-            // Direction and num the sideways distance.
-            double num = -base.Position.X + MyPlane.Position.X//当たり判定の計算
-         ;
-            double num2 = -base.Position.Y + MyPlane.Position.Y;
-            double num3 = Math.Atan2(num2, num);
-            double num4 = Math.Sqrt(num * num + num2 * num2);
-            num2 = num4 * Math.Cos((double)((float)(base.Direction - num3)));
-            num = num4 * Math.Sin((double)((float)(base.Direction - num3)));
+            // Rotate the player's offset into the bolt's frame. dy becomes the distance along
+            // Direction and dx the sideways distance.
+            double dx = -base.Position.X + MyPlane.Position.X; //当たり判定の計算
+            double dy = -base.Position.Y + MyPlane.Position.Y;
+            double angle = Math.Atan2(dy, dx);
+            double distance = Math.Sqrt(dx * dx + dy * dy);
+            dy = distance * Math.Cos((float)(base.Direction - angle));
+            dx = distance * Math.Sin((float)(base.Direction - angle));
             // The bolt length is Height * ScaleLength. Only its middle 60%, widened by the
             // player's Region, can hit. With Height 64 and ScaleLength 2, the length is 128, so
-            // num2 must lie between 25.6 - R and 102.4 + R.
-            if (Math.Abs(num) < (double)(this.Region * base.Scale + MyPlane.Region) && num2 > (double)(-(double)MyPlane.Region + TxtureObject.Height * base.ScaleLength * 0.2f) && num2 < (double)(TxtureObject.Height * base.ScaleLength + MyPlane.Region - TxtureObject.Height * base.ScaleLength * 0.2f))
+            // dy must lie between 25.6 - R and 102.4 + R.
+            if (Math.Abs(dx) < this.Region * base.Scale + MyPlane.Region && dy > -(double)MyPlane.Region + TxtureObject.Height * base.ScaleLength * 0.2f && dy < TxtureObject.Height * base.ScaleLength + MyPlane.Region - TxtureObject.Height * base.ScaleLength * 0.2f)
             {
                 return true;
             }
