@@ -20,7 +20,7 @@ namespace Shooting
             if (Time == LifeTime)
             {
                 // SubBulletName is passed as the second bullet's texture name.
-                BaseBullet_Touhou me = new BaseBullet_Touhou(StageData, SubBulletName, OriginalPosition, 
+                new BaseBullet_Touhou(StageData, SubBulletName, OriginalPosition, 
                     Velocity/2f, Direction, ColorType);
                 GiveEndEffect();
             }

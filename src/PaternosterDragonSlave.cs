@@ -16,7 +16,6 @@ namespace Shooting
         public override void Ctrl()
         {
             base.Ctrl();
-            int width = TxtureObject.PosRect.Width;
             int height = 30;
             // Each band moves the source rectangle down one row per frame and stops 27 rows
             // further on, so each band scrolls one more line of the spell text into view.
