@@ -56,8 +56,8 @@ namespace Shooting
                     // Shortened after the speed is computed, so the particle vanishes before it
                     // fully stops.
                     particle.LifeTime -= 15;
-                };
-            };
+                }
+            }
         }
 
         public override void Show() { }

@@ -12,25 +12,25 @@ namespace Shooting
             switch (Ran.Next(7))
             {
                 case 0:
-                    color = Color.BlueViolet; ;
+                    color = Color.BlueViolet;
                     break;
                 case 1:
-                    color = Color.CadetBlue; ;
+                    color = Color.CadetBlue;
                     break;
                 case 2:
-                    color = Color.DarkBlue; ;
+                    color = Color.DarkBlue;
                     break;
                 case 3:
-                    color = Color.Green; ;
+                    color = Color.Green;
                     break;
                 case 4:
-                    color = Color.SkyBlue; ;
+                    color = Color.SkyBlue;
                     break;
                 case 5:
-                    color = Color.Blue; ;
+                    color = Color.Blue;
                     break;
                 case 6:
-                    color = Color.CornflowerBlue; ;
+                    color = Color.CornflowerBlue;
                     break;
                 default:
                     color = Color.White;
