@@ -51,7 +51,7 @@ namespace Shooting
                     // Velocity and deceleration are set so the particle would stop exactly after
                     // covering vr in LifeTime frames. For example, vr = 150 and LifeTime = 60 give
                     // Velocity 5 and Accelerate -25/300, about -0.083.
-                    particle.Velocity = 2.0f * vr / (particle.LifeTime);
+                    particle.Velocity = 2.0f * vr / particle.LifeTime;
                     particle.Accelerate = - particle.Velocity * particle.Velocity / (2 * vr);
                     // Shortened after the speed is computed, so the particle vanishes before it
                     // fully stops.
