@@ -24,7 +24,7 @@ namespace Shooting
                 for (int i = 0; i < n; i++)
                 {
                     var p = new PointF((float)(OriginalPosition.X + r * System.Math.Cos(d)), (float)(OriginalPosition.Y + r * System.Math.Sin(d)));
-                    var bullet = new BaseBullet_Touhou(StageData, "bullet2_13", p, 3, d, 13) { Region = 3 };
+                    new BaseBullet_Touhou(StageData, "bullet2_13", p, 3, d, 13) { Region = 3 };
                     d += 2 * System.Math.PI / n;
                 }
                 StageData.SoundPlay("se_tan00a.wav");
@@ -41,7 +41,7 @@ namespace Shooting
                     for (int i = 0; i < n; i++)
                     {
                         var p = new PointF((float)(OriginalPosition.X + r * System.Math.Cos(d)), (float)(OriginalPosition.Y + r * System.Math.Sin(d)));
-                        var bullet = new Bullet_Touhou_01(StageData, "bullet4_13", p, 1.6f + 0.8f / n * i, d, 13) { Region = 2 };
+                        new Bullet_Touhou_01(StageData, "bullet4_13", p, 1.6f + 0.8f / n * i, d, 13) { Region = 2 };
                         d += 2 * System.Math.PI / n;
                     }
                     // Turning by 4π/n makes successive rings spiral, e.g. n = 8 turns by π/2.

@@ -138,7 +138,7 @@ namespace Shooting
                         // On final defeat Life is set to -1, so the next frames fall into the else
                         // branch below.
                         Velocity = 0;
-                        BulletRemover2 me = new BulletRemover2(StageData, OriginalPosition);
+                        new BulletRemover2(StageData, OriginalPosition);
                         HealthPoint = 0;                        
                         GiveEndEffect();
                         Life = -1;
@@ -230,7 +230,7 @@ namespace Shooting
 
         public override void GiveEndEffect()
         {
-            Background2DRemover other = new Background2DRemover(StageData);
+            new Background2DRemover(StageData);
             Background3D.WarpEnabled = false;   
             // Region drops to 0 after defeat.
             LifeTime = Time + 150;
@@ -244,7 +244,7 @@ namespace Shooting
             {
                 if (Time == 1)
                 {
-                    Background2DRemover me = new Background2DRemover(StageData);
+                    new Background2DRemover(StageData);
                     DestPoint = new Point(BoundRect.Width / 2, 120);
 
                 }
@@ -267,14 +267,14 @@ namespace Shooting
                 {
                     Armon = 0.8f;
                     StageData.SoundPlay("se_cat00.wav");
-                    BulletRemover2 me = new BulletRemover2(StageData, OriginalPosition);
+                    new BulletRemover2(StageData, OriginalPosition);
                     BackgroundMove bg2 = new BackgroundMove(StageData,"Background_Sunflower02");
                     bg2.DirectionDegree = 270;
                     BackgroundRotate bg1 = new BackgroundRotate(StageData,"Background_Sunflower");
                     bg1.Scale = 2;
                     bg1.Active = true;
-                    BulletTitle bu = new BulletTitle(StageData, "花符「向日葵旋风」");
-                    SpellCardAttack sa = new SpellCardAttack(StageData);
+                    new BulletTitle(StageData, "花符「向日葵旋风」");
+                    new SpellCardAttack(StageData);
                     FullPic full = new FullPic(StageData, "FaceYuka_ct");
                     full.Mirrored = true;
                     DestPoint = new Point(BoundRect.Width / 2, 150);
@@ -282,7 +282,7 @@ namespace Shooting
                 }
                 else if (Time == UnmatchedTime)
                 {
-                    SpellCard02_01 me = new SpellCard02_01(StageData);
+                    new SpellCard02_01(StageData);
                 }
                 else if (Time > UnmatchedTime+50)
                 {
@@ -299,13 +299,13 @@ namespace Shooting
             {
                 throwPosition = new PointF(OriginalPosition.X + Ran.Next(-49, 50),
                     OriginalPosition.Y + Ran.Next(-49, 50));
-                PowerItem_Touhou item1 = new PowerItem_Touhou(StageData, throwPosition);
+                new PowerItem_Touhou(StageData, throwPosition);
             }
             for (int i = 0; i < 20; i++)
             {
                 throwPosition = new PointF(OriginalPosition.X + Ran.Next(-49, 50),
                     OriginalPosition.Y + Ran.Next(-49, 50));
-                ScoreItem_Touhou item = new ScoreItem_Touhou(StageData, throwPosition);
+                new ScoreItem_Touhou(StageData, throwPosition);
             }
         }
     }

@@ -21,7 +21,7 @@ namespace Shooting
             OriginalPosition = Boss.OriginalPosition;
             if (Time % 700 == 30)
             {
-                EmitterSaveEnegy3D me = new EmitterSaveEnegy3D(StageData, OriginalPosition, Color.Red);                        
+                new EmitterSaveEnegy3D(StageData, OriginalPosition, Color.Red);
                 StageData.SoundPlay("se_ch02.wav");
             }            
             if (Time % 700 == 80)
