@@ -22,22 +22,17 @@ namespace Shooting
         public override void Shoot()
         {
             //発弾
-            if ((Time % 20 != 1))
+            if (Time % 20 != 1)
                 return;
             //原点座標
-            int r = 10;
+            int laserCount = 10;
             int r2 = 10;
-            int r3 = 20;
             double rad = GetDirection(MyPlane) + Time / 5;
-            double rad2 = GetDirection(MyPlane);
-            byte i = (byte)((Time % 16) / 8);
-            i += 5;
 
-            for (int n = 0; n < r; n++)
+            for (int n = 0; n < laserCount; n++)
             {
                 // Each laser starts 10 from the centre, at its own angle.
                 PointF p = new PointF((float)(OriginalPosition.X + r2 * Math.Cos(rad)), (float)(OriginalPosition.Y + r2 * Math.Sin(rad)));
-                PointF p2 = new PointF((float)(OriginalPosition.X + r3 * Math.Cos(rad2)), (float)(OriginalPosition.Y + r3 * Math.Sin(rad2)));
 
                 //弾初期化
                 Bullet_BendLaser bl = new Bullet_BendLaser(StageData, p, 5, Math.PI / 2, 2, 40);
@@ -51,7 +46,7 @@ namespace Shooting
                     bl.DirectionVelocityDegree = 2;
                 }
                 // Ten lasers 36° apart form a full ring, starting from the angle to the player.
-                rad += Math.PI * 2 / r;
+                rad += Math.PI * 2 / laserCount;
             }
 
             StageData.SoundPlay("se_lazer00.wav");
