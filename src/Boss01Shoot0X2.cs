@@ -19,7 +19,7 @@ namespace Shooting
                 return;
             }
             int shootcount = 10;
-            int width = 5;
+            int aimCount = 5;
             int centerDistance = 60;
             int bulletdistance = 30;
             // The ring of 10 start points 60 px out turns by Time / 100 radians, which is 0.08 rad
@@ -52,7 +52,7 @@ namespace Shooting
                 // bullet, so the five aim offsets repeat twice around the ring.
                 B.Direction = B.GetDirection(StartPoint2);
                 D += System.Math.PI * 2 / shootcount;
-                D2 += System.Math.PI * 2 / width;
+                D2 += System.Math.PI * 2 / aimCount;
 
             }
             StageData.SoundPlay(@"se_tan00a.wav");

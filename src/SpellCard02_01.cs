@@ -38,16 +38,16 @@ namespace Shooting
         }
         private void ShootFlower(double angle)
         {
-            int Add = 3;
-            int UpperLimit = 5;
+            int flowerCount = 3;
+            int centerDistance = 5;
 
             // Ran.Next(-9, 10) excludes 10, so the jitter runs from −0.09 to +0.09 radians.
             double D = GetDirection(MyPlane) + angle + Ran.Next(-9, 10) / 100f;
             System.Drawing.PointF StartPoint;
             // Three sunflowers 120° apart, each spawned 5 px out along its own heading.
-            for (int j = 0; j < Add; j++)
+            for (int j = 0; j < flowerCount; j++)
             {
-                StartPoint = new System.Drawing.PointF((float)(OriginalPosition.X + UpperLimit * System.Math.Cos(D)), (float)(OriginalPosition.Y + UpperLimit * System.Math.Sin(D)));
+                StartPoint = new System.Drawing.PointF((float)(OriginalPosition.X + centerDistance * System.Math.Cos(D)), (float)(OriginalPosition.Y + centerDistance * System.Math.Sin(D)));
                 EnemyPlane_Sunflower01 ES = new EnemyPlane_Sunflower01(StageData, "Sunflower00", StartPoint, 2.5f, D);
                 ES.Region = 32;
                 ES.AngularVelocityDegree = 3;
@@ -58,7 +58,7 @@ namespace Shooting
                 ES.MaxScale = 1;
                 ES.GhostingColor = System.Drawing.Color.Red;
                 ES.GhostingCount = 20;
-                D += System.Math.PI * 2 / Add;
+                D += System.Math.PI * 2 / flowerCount;
             }
             StageData.SoundPlay(@"se_tan02.wav");
         }
