@@ -128,7 +128,7 @@ namespace Shooting
 			Angle = (float)(Math.PI/2 - Direction);
 			// This records the row before the update, with its sign flipped when mirrored, so a
 			// change of direction also counts as a motion change below.
-			int i = (Mirrored==true) ? IndexY:-IndexY;
+			int lastType = (Mirrored==true) ? IndexY:-IndexY;
 			// The action pose advances one frame every 8 ticks while OnAction counts down.
 			if(OnAction>0)
 			{
@@ -186,7 +186,7 @@ namespace Shooting
 					IndexX=(TimeMain%32)/8;
 				}
 			}
-			if(i!=((Mirrored==true) ? IndexY:-IndexY))
+			if(lastType!=((Mirrored==true) ? IndexY:-IndexY))
 			{
 				IndexX=0;	//モーションを切り替えた時
 			}
@@ -326,7 +326,7 @@ namespace Shooting
 					DestPoint = new Point(BoundRect.Width/2, 120);
 					Velocity = 4f;
 				}
-				else if(Time==UnmatchedTime)	{new SpellCard01_02(StageData){};}
+				else if(Time==UnmatchedTime)	{new SpellCard01_02(StageData);}
 				else if(Time>UnmatchedTime+50)	{MoveUpDown();}	//中で突っ込んでくるのでプレイヤーの近くに行くのは無理。
 			}
 		}
