@@ -54,7 +54,7 @@ namespace Shooting
                 ball.Time2 = 200;
                 InitialDirection += 2 * Math.PI / bulletnum;
                 InitialDirection2 += 2 * Math.PI / RingNum;
-            };
+            }
             StageData.SoundPlay("se_tan00a.wav");
 
         }

@@ -22,7 +22,7 @@ namespace Shooting
             TxtureObject = TxtureObjects[0, 0];
             // Enters from 20 px above the field and flies at speed 7 to the centre, 150 px down.
             OriginalPosition = new System.Drawing.PointF(BoundRect.Width / 2, -20);
-            DestPoint = (System.Drawing.PointF)new System.Drawing.Point(BoundRect.Width / 2, 150);
+            DestPoint = new System.Drawing.Point(BoundRect.Width / 2, 150);
             MaxHP = 12000;
             HealthPoint = MaxHP;
             Life = 1;

@@ -255,8 +255,7 @@ namespace Shooting
                 // Idle attack fires at Time 100, 240, 380, and so on.
                 if (Time % 140 == 100)
                 {
-                    Boss_YukaShoot01 me = new Boss_YukaShoot01(StageData);
-                    OnAction = me.LifeTime;
+                    OnAction = new Boss_YukaShoot01(StageData).LifeTime;
                 }
             }
             else

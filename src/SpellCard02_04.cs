@@ -29,7 +29,7 @@ namespace Shooting
                 }
                 else
                 {
-                    di = 1 * Math.PI / 3;
+                    di = Math.PI / 3;
                 }
 
                 // The flip makes the next 700-frame cycle use the other heading.
@@ -38,7 +38,7 @@ namespace Shooting
 
             if (30 < Time % 700 && Time % 700 < 600)
             {
-                if ((Time) % 16 == 0)
+                if (Time % 16 == 0)
                 {
                     // Difficulty 0 uses EnemyPlane_Sunflower and higher difficulties use
                     // EnemyPlane_Sunflower03; both get the same settings.
