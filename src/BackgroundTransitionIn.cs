@@ -8,12 +8,12 @@ namespace Shooting
     /// </summary>
     class BackgroundTransitionIn : BaseObject
     {
-        private int km;
+        private int delay;
 
         public int Delay
         {
-            get { return this.km; }
-            set { this.km = value; }
+            get { return this.delay; }
+            set { this.delay = value; }
         }
 
         public BackgroundTransitionIn(StageDataPackage StageData)

@@ -10,10 +10,10 @@ namespace Shooting{
     public class Environment03 : BaseObject, IEnvironment{
         private Light light;
 
-        private Device ig;
+        private Device deviceMain;
         public Device DeviceMain {
-            get { return ig; }
-            set { this.ig = value; }
+            get { return deviceMain; }
+            set { this.deviceMain = value; }
         }
         private Color LightColor;
 
