@@ -35,7 +35,7 @@ namespace Shooting {
 			double d;
 			int i;
 			int r;
-			float V=0;
+			float V;
 			// With Length 64, V rises by 1/21 per segment and wraps every 21 segments, since
 			// Length/3 is integer division.
 			for(i = 0;i <= Length;i++) {

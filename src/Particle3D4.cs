@@ -28,8 +28,8 @@ namespace Shooting {
 			}
 			//なめらか
 			float r = 8/Vy;
-			Vx = 10 * (float)Math.Sin((double)(Time/r));
-			this.Depth += 10 * (float)Math.Cos((double)(Time/r));
+			Vx = 10 * (float)Math.Sin(Time/r);
+			this.Depth += 10 * (float)Math.Cos(Time/r);
 		}
 	}
 }
