@@ -32,7 +32,7 @@ namespace Shooting
             else if (OriginalPosition.X > 1000)
             {
                 OriginalPosition = new PointF(OriginalPosition.X - 1000, OriginalPosition.Y);
-            };
+            }
         }
 
         public override void SetupVertex()

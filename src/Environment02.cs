@@ -55,7 +55,7 @@ namespace Shooting
             {
                 ((Environment02)Background3D.Envi).OnBossAttack = true;            
 
-            };
+            }
             if (OnBossAttack == false)
             {
                 CameraPosition.Y += Velocity;
@@ -97,8 +97,8 @@ namespace Shooting
                         Accelerate = 0.001f;
                     }
 
-                };
-            };
+                }
+            }
              
 
             // Runs at most once per frame, acting as an if. Fog green climbs 1 per frame up to 90.
@@ -109,7 +109,7 @@ namespace Shooting
                 int b = (FogColor.B < 0) ? FogColor.B + 1 : FogColor.B;
                 FogColor = Color.FromArgb(r, g, b);
                 break;
-            };
+            }
             while (TimeMain > 9000)
             {
                 // After frame 9000 the fog fades toward (70,170,240), with blue rising 2 per
@@ -119,19 +119,19 @@ namespace Shooting
                 int b = (FogColor.B < 240) ? FogColor.B + 2 : FogColor.B;
                 FogColor = Color.FromArgb(r, g, b);
                 break;
-            };
+            }
 
             // Fog starts fully near, then over about 190 frames opens out to a 130..510 range.
             FogStart++;
             if (FogStart > 130)
             {
                 FogStart = 130;
-            };
+            }
             FogEnd += 2;
             if (FogEnd > 510)
             {
                 FogEnd = 510;
-            };
+            }
 
             
             light.Diffuse = LightColor;
