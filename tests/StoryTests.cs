@@ -8,7 +8,7 @@ namespace Shooting.Tests
     public class StoryTests
     {
         /// <summary>
-        /// Stage 1 from the title, the clock set to the[13]-1: Boss_Milk enters on the next frame
+        /// Stage 1 from the title, the clock set to TimeEvent[13]-1: Boss_Milk enters on the next frame
         /// and its dialogue 80 frames later (its first line is run on the frame it opens).
         /// </summary>
         static BaseStory ReachPreFightDialogue(GameDriver game, int difficultyDowns, int planeDowns)
@@ -144,7 +144,7 @@ namespace Shooting.Tests
                 Assert.Equal(4, data.EffectList.Count(e => e is TextTwinkle));
                 game.Until(() => !data.EffectList.Any(e => e is TextTwinkle), 170);
 
-                data.TimeMain = 1234;   // the[3]: the stage title and its petals
+                data.TimeMain = 1234;   // TimeEvent[3]: the stage title and its petals
                 game.Frames(81);
                 Assert.Contains(data.Particle3D.ParticleList, p => p is StageTitle3D);
                 Assert.Contains(data.Particle3D.ParticleList, p => p is Particle3D4);
