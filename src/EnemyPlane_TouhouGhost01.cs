@@ -27,7 +27,6 @@ namespace Shooting
                         // just under 2, forming a line.
                         new Bullet_Touhou_01(StageData, "bullet2_" + c, OriginalPosition, 1f + i * 1f / n, d, (byte)c);
                     }
-                    d += 2 * System.Math.PI / n;
                     StageData.SoundPlay("se_tan00a.wav");
                 }
             }

@@ -102,7 +102,7 @@ namespace Shooting
 
         public override void GiveItems()
         {
-            PowerItem_Touhou a = new PowerItem_Touhou(StageData, OriginalPosition);
+            new PowerItem_Touhou(StageData, OriginalPosition);
         }
     }
 
