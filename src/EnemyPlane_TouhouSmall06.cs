@@ -8,11 +8,11 @@ namespace Shooting
     {
         double D;
         double di;
-        private System.Drawing.PointF id;
+        private System.Drawing.PointF destPoint2;
         public System.Drawing.PointF DestPoint2
         {
-            get { return id; }
-            set { id = value; }
+            get { return destPoint2; }
+            set { destPoint2 = value; }
         }
         public EnemyPlane_TouhouSmall06(StageDataPackage StageData, string EnemyName, System.Drawing.PointF OriginalPosition, float Velocity, double Direction, byte ColorType)
             : base(StageData, EnemyName, OriginalPosition, Velocity, Direction, ColorType)

@@ -19,40 +19,39 @@ namespace Shooting
             // Fires exactly once, at Time 10.
             if (this.Time != 10)
                 return;
-            int num1;
+            int span;
             double D = Math.PI / 2;
             PointF position;
             // These byte casts wrap when the result exceeds 255, for example when ColorType is 64
             // or more for color.
             byte color = (byte)(this.ColorType * 4 + 2);
             byte bushColor = (byte)(this.ColorType * 2 + 1);
-            // num1 + 1 bullets per fan, so 3, 5, 5 or 7.
+            // span + 1 bullets per fan, so 3, 5, 5 or 7.
             switch (this.Difficulty)
             {
                 case DifficultLevel.Easy:
-                    num1 = 2;
+                    span = 2;
                     break;
                 case DifficultLevel.Normal:
-                    num1 = 4;
+                    span = 4;
                     break;
                 case DifficultLevel.Hard:
-                    num1 = 4;
+                    span = 4;
                     break;
                 case DifficultLevel.Lunatic:
-                    num1 = 6;
+                    span = 6;
                     break;
                 default:
-                    num1 = 4;
+                    span = 4;
                     break;
             }
-            for (int i = 0; i < num1 + 1; i++)
+            for (int i = 0; i < span + 1; i++)
             {
-                // num2 is the distance from the center index.
-                int num2 = Math.Abs(i - num1 / 2);
-                // With num1 4, x offsets are -10, -5, 0, 5, 10 and speeds 1.8, 1.9, 2, 1.9, 1.8.
+                int fromCenter = Math.Abs(i - span / 2);
+                // With span 4, x offsets are -10, -5, 0, 5, 10 and speeds 1.8, 1.9, 2, 1.9, 1.8.
                 // Heading offsets run from +0.04 to -0.04, so the center leads.
-                position = new PointF(this.OriginalPosition.X - (num1 / 2 - i) * 5, this.OriginalPosition.Y - num2 * 2);
-                new BaseBullet_Touhou(this.StageData, "bullet4_" + color.ToString(), position, 2f - num2 * 0.1f, D - 0.02f * (i - num1 / 2), color);
+                position = new PointF(this.OriginalPosition.X - (span / 2 - i) * 5, this.OriginalPosition.Y - fromCenter * 2);
+                new BaseBullet_Touhou(this.StageData, "bullet4_" + color.ToString(), position, 2f - fromCenter * 0.1f, D - 0.02f * (i - span / 2), color);
             }
             // Two large bullets (Region 8) share the fan's heading. Their speeds of 2 and 1.3 make
             // them separate over time.
@@ -65,11 +64,11 @@ namespace Shooting
             if (this.Difficulty >= DifficultLevel.Hard)
             {
                 D = Math.PI / 4;
-                for (int i = 0; i < num1 + 1; i++)
+                for (int i = 0; i < span + 1; i++)
                 {
-                    int num2 = Math.Abs(i - num1 / 2);
-                    position = new PointF(this.OriginalPosition.X - (num1 / 2 - i) * 5, this.OriginalPosition.Y - num2 * 2);
-                    new BaseBullet_Touhou(this.StageData, "bullet4_" + color.ToString(), position, 2f - num2 * 0.1f, D - 0.02f * (i - num1 / 2), color);
+                    int fromCenter = Math.Abs(i - span / 2);
+                    position = new PointF(this.OriginalPosition.X - (span / 2 - i) * 5, this.OriginalPosition.Y - fromCenter * 2);
+                    new BaseBullet_Touhou(this.StageData, "bullet4_" + color.ToString(), position, 2f - fromCenter * 0.1f, D - 0.02f * (i - span / 2), color);
                 }
                 BaseBullet_Touhou B2 = new BaseBullet_Touhou(this.StageData, "bullet21_" + bushColor.ToString(), this.OriginalPosition, 2f, D, bushColor);
                 B2.Region = 8;
@@ -77,11 +76,11 @@ namespace Shooting
                     "bullet21_" + bushColor.ToString(), this.OriginalPosition, 1.3f, D, bushColor);
                 B2m.Region = 8;
                 D = Math.PI * 3 / 4;
-                for (int i = 0; i < num1 + 1; i++)
+                for (int i = 0; i < span + 1; i++)
                 {
-                    int num2 = Math.Abs(i - num1 / 2);
-                    position = new PointF(this.OriginalPosition.X - (num1 / 2 - i) * 5, this.OriginalPosition.Y - num2 * 2);
-                    new BaseBullet_Touhou(this.StageData, "bullet4_" + color.ToString(), position, 2f - num2 * 0.1f, D - 0.02f * (i - num1 / 2), color);
+                    int fromCenter = Math.Abs(i - span / 2);
+                    position = new PointF(this.OriginalPosition.X - (span / 2 - i) * 5, this.OriginalPosition.Y - fromCenter * 2);
+                    new BaseBullet_Touhou(this.StageData, "bullet4_" + color.ToString(), position, 2f - fromCenter * 0.1f, D - 0.02f * (i - span / 2), color);
                 }
                 BaseBullet_Touhou B3 = new BaseBullet_Touhou(this.StageData, "bullet21_" + bushColor.ToString(), this.OriginalPosition, 2f, D, bushColor);
                 B3.Region = 8;
