@@ -25,7 +25,7 @@ namespace Shooting
             HealthPoint = 4000;
 
             Di1 = Math.PI / 2;
-            Di2 = -Math.PI / 2 + 0;
+            Di2 = -Math.PI / 2;
         }
 
         public override void Ctrl()

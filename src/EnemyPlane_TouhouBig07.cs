@@ -95,7 +95,7 @@ namespace Shooting
                     Bullet.DirectionVelocityDegreeDictionary.Add(90, 0);
                     // For numPerAngle 5, j 0 gives (-25 + 12.5) / 4000 = -0.003125 and j 2 gives
                     // -0.000125.
-                    Bullet.AccelerateDictionary.Add(60, (float)(-j * j - (numPerAngle - j) * (numPerAngle - j) + numPerAngle * numPerAngle / 2f) / 4000);
+                    Bullet.AccelerateDictionary.Add(60, (-j * j - (numPerAngle - j) * (numPerAngle - j) + numPerAngle * numPerAngle / 2f) / 4000);
                     Bullet.AccelerateDictionary.Add(100, 0);
                 }
                 angle += (Math.PI * 2) / numAngle;

@@ -86,7 +86,7 @@ namespace Shooting
                         2, theta, (byte)color);
                     bullet.Region = 2;
                     bullet.OutsideRegion = 250;
-                    if ((int)Difficulty > (int)DifficultLevel.Normal)
+                    if (Difficulty > DifficultLevel.Normal)
                         bullet.Velocity = 2.5f;
                     bullet.DirectionVelocityDegreeDictionary.Add(25, 2f * (Mirrored ? -1 : 1));
                     bullet.DirectionVelocityDegreeDictionary.Add(60, (10f + (j * j + (k2 - j) * (k2 - j)) / 2000f) * (Mirrored ? -1 : 1));
@@ -94,7 +94,7 @@ namespace Shooting
 
                     // Acceleration from frame 60 is (k2²/2 - j² - (k2-j)²)/4000. For k2 = 7, j = 0
                     // gives -0.0061 and j = 3 gives -0.000125, so the edge bullets slow most.
-                    bullet.AccelerateDictionary.Add(60, (float)(-j * j - (k2 - j) * (k2 - j) + k2 * k2 / 2.0f) / 4000);
+                    bullet.AccelerateDictionary.Add(60, (-j * j - (k2 - j) * (k2 - j) + k2 * k2 / 2.0f) / 4000);
                     bullet.AccelerateDictionary.Add(100, 0);
                 }
                 // Moves to the next arm, so the arms stay evenly spaced by 2π/k1.

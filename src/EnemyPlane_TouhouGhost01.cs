@@ -14,7 +14,7 @@ namespace Shooting
             if(Time==100)
             {
                 // Fires only above Easy, and only at frame 100.
-                if((int)Difficulty>(int)DifficultLevel.Easy)
+                if(Difficulty>DifficultLevel.Easy)
                 {
                     // The bullet count is the square of the difficulty value, e.g. a value of 2
                     // gives 4.

@@ -19,7 +19,7 @@ namespace Shooting
         {
             base.HitCheckAll();
 
-            if (HitCheck(MyPlane) == true)
+            if (HitCheck(MyPlane))
             {
                 ItemList.Remove(this);
 
