@@ -61,7 +61,7 @@ namespace Shooting
                 {
                     PointF p2 = new PointF((float)(OriginalPosition.X + r * Math.Cos(theta2)),
                         (float)(OriginalPosition.Y + r * Math.Sin(theta2)));
-                    Bullet_Touhou_01 bullet = new Bullet_Touhou_01(StageData, "bullet24_6",
+                    new Bullet_Touhou_01(StageData, "bullet24_6",
                         p2, 2.5f, theta2, 13);
                     theta2 += 2 * Math.PI / k2;
                 }

@@ -22,7 +22,7 @@ namespace Shooting
             // The angle is -π/2 - 1 plus 0..1.9 rad.
             for (int i = 0; i < 10; i++)
             {
-                ParticleWater waterParticle = new ParticleWater(StageData, 
+                new ParticleWater(StageData, 
             new PointF(Ran.Next(BoundRect.Left, BoundRect.Right), BoundRect.Bottom + 30), Ran.Next(1, 7), -Math.PI / 2 - 1 + Ran.Next(20) / 10f);
 
             }
@@ -51,7 +51,7 @@ namespace Shooting
                         // The x position runs through Width × (Time % 420) / 280. Time 141 gives
                         // about 0.50 W, 281 gives about 1.00 W, and 421 gives about 0.004 W.
                         sendingPosition = new PointF(BoundRect.Width * (Time % 420) / 280f, BoundRect.Height);
-                        Bullet_TouhouFire me1 = new Bullet_TouhouFire(StageData, 2,
+                        new Bullet_TouhouFire(StageData, 2,
                             sendingPosition, 4.1f, direction)
                         { Reflect = 1, ColorType = 7 , Ay = 0.02f};
                         direction += Math.PI * 2 / num; ;
@@ -62,7 +62,7 @@ namespace Shooting
                     for (int count = 0; count < num; count++)
                     {
                         sendingPosition = new PointF(BoundRect.Width * (Time % 420) / 280f, BoundRect.Height);
-                        Bullet_TouhouFire me1 = new Bullet_TouhouFire(StageData, 2,
+                        new Bullet_TouhouFire(StageData, 2,
                             sendingPosition, 2.3f, direction)
                         { Reflect = 1, ColorType = 7, Ay = 0.02f};
                         direction += Math.PI * 2 / num; ;
@@ -74,7 +74,7 @@ namespace Shooting
                     for (int count = 0; count < num; count++)
                     {
                         sendingPosition = new PointF(BoundRect.Width * (Time % 420) / 280f, BoundRect.Height);
-                        BaseBullet_Touhou me1 = new BaseBullet_Touhou(StageData, "bullet21_4", sendingPosition, 1.8f, direction, 7
+                        new BaseBullet_Touhou(StageData, "bullet21_4", sendingPosition, 1.8f, direction, 7
                             ) { Reflect = 0,  Ay = 0.02f,  Active = true };
                         direction += Math.PI * 2 / num; ;
                     }

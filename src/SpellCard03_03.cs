@@ -90,8 +90,6 @@ namespace Shooting
 		}
 		public override void Shoot()
 		{
-			int total = (Difficulty>DifficultLevel.Normal) ? 8:4;
-			double Direction = GetDirection(MyPlane);
 			// Emitters start at Time 100, when Ctrl's cycle begins. The pair near the centre, 5 px
 			// either side, moves in opposite directions.
 			if(Time==100)
