@@ -365,8 +365,8 @@ namespace Shooting
                 }
                 else if (Time % 220 == 130)
                 {
-                    Boss_KomachiShoot02 boss1 = new Boss_KomachiShoot02(StageData);
-                    boss1.Mirrored = Mirrored;
+                    Boss_KomachiShoot02 shoot = new Boss_KomachiShoot02(StageData);
+                    shoot.Mirrored = Mirrored;
                 }
             }
             else//スペルカード後
@@ -446,13 +446,13 @@ namespace Shooting
                 }
                 else if (Time % 220 == 130)
                 {
-                    Boss_KomachiShoot02 boss1 = new Boss_KomachiShoot02(StageData);
-                    boss1.Mirrored = Mirrored;
+                    Boss_KomachiShoot02 shoot = new Boss_KomachiShoot02(StageData);
+                    shoot.Mirrored = Mirrored;
                 }
                 else if (Time % 220 == 165)
                 {
-                    Boss_KomachiShoot02 boss2 = new Boss_KomachiShoot02(StageData);
-                    boss2.Mirrored = Mirrored;
+                    Boss_KomachiShoot02 shoot2 = new Boss_KomachiShoot02(StageData);
+                    shoot2.Mirrored = Mirrored;
                 }
             }
             else//スペルカード後

@@ -35,10 +35,10 @@ namespace Shooting
             {
                 StageData.SoundPlay("water000.wav");
                 PointF p = new PointF(Ran.Next(40, BoundRect.Width - 40), BoundRect.Height);
-                int num = 12 + 6 * (int)Difficulty;
-                for (int count = 0; count < num; count++)
+                int bulletCount = 12 + 6 * (int)Difficulty;
+                for (int count = 0; count < bulletCount; count++)
                 {
-                    double direction = -Math.PI / 2 - 0.8 + 1.6 * count / (num - 1);
+                    double direction = -Math.PI / 2 - 0.8 + 1.6 * count / (bulletCount - 1);
                     new BaseBullet_Touhou(StageData, "bullet21_4", p, 3f + Ran.Next(15) / 10f, direction, 7)
                     { Ay = 0.02f, Region = 8 };
                 }

@@ -183,9 +183,9 @@ namespace Shooting
             StageData.SoundPlay("se_cat00.wav");
             StageData.SoundPlay("se_enep02.wav");
 
-            int num = 3;
+            int lasersPerGroup = 3;
             double ang = -Math.PI * 0.25;
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < lasersPerGroup; i++)
             {
                 // Ran.Next(-5, 6) adds a random -5..5° to each laser's start angle.
                 Bullet_BendLaser bl = new Bullet_BendLaser(StageData, OriginalPosition, 1 + 0.5f * i, ang + Ran.Next(-5, 6) * Math.PI / 180, 14, 50);
@@ -202,7 +202,7 @@ namespace Shooting
             // 225° is the mirror of -45° across the vertical axis, so this group repeats the first
             // one with negated turn rates.
             ang = (float)(Math.PI * 1.25);
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < lasersPerGroup; i++)
             {
                 Bullet_BendLaser bl = new Bullet_BendLaser(StageData, OriginalPosition, 1 + 0.5f * i, ang + Ran.Next(-5, 6) * Math.PI / 180, 14, 50);
                 bl.DirectionVelocityDegree = -(12 + 0.5f * i);
@@ -215,7 +215,7 @@ namespace Shooting
             }
 
             ang = 0;
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < lasersPerGroup; i++)
             {
                 Bullet_BendLaser bl = new Bullet_BendLaser(StageData, OriginalPosition, 1 + 0.5f * i, ang + Ran.Next(-5, 6) * Math.PI / 180, 2, 50);
                 bl.DirectionVelocityDegree = 12 + 0.5f * i;
@@ -229,7 +229,7 @@ namespace Shooting
             // 180° mirrors the 0° group, again with negated turn rates, which makes the whole
             // flower symmetric left to right.
             ang = (float)Math.PI;
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < lasersPerGroup; i++)
             {
                 Bullet_BendLaser bl = new Bullet_BendLaser(StageData, OriginalPosition, 1 + 0.5f * i, ang + Ran.Next(-5, 6) * Math.PI / 180, 2, 50);
                 bl.DirectionVelocityDegree = -(12 + 0.5f * i);
