@@ -25,7 +25,7 @@ namespace Shooting
             int interval = 41 + (int)Difficulty * 3;
             int frequency = 1;
 
-            int mirror = ((Mirrored )? 1 : 0);
+            int mirror = Mirrored ? 1 : 0;
 
             // Spiral step per frame is 7 / interval. Difficulty 0 gives 7/41, about 0.171 rad, and
             // Mirrored flips its sign.

@@ -57,7 +57,7 @@ namespace Shooting
 					{
 						if(EnemyPlaneList[i] is EnemyPlane_TouhouGhost03)
 						{
-							if(((EnemyPlane_TouhouGhost03)EnemyPlaneList[i]).ShootFlag==true)
+							if(((EnemyPlane_TouhouGhost03)EnemyPlaneList[i]).ShootFlag)
 							{
 								BaseBullet_Touhou BT;
 								// Above Hard, an extra bullet is created first. BT then points to

@@ -37,7 +37,7 @@ namespace Shooting
             if (Time == 1)
             {
                 new EmitterSaveEnegy3D(StageData, OriginalPosition, Color.OrangeRed);
-                ((Boss_Komachi02)Boss).OnAction = 80;
+                Boss.OnAction = 80;
             }
             else if (Time == 40)
             {
@@ -56,7 +56,7 @@ namespace Shooting
             {
                 new EmitterSaveEnegy3D(StageData, OriginalPosition, Color.OrangeRed);
                 StageData.SoundPlay("se_ch02.wav");
-                ((Boss_Komachi02)Boss).OnAction = 80;
+                Boss.OnAction = 80;
             }
             if (Time > 440)
             {
@@ -137,7 +137,7 @@ namespace Shooting
                     if ((int)Difficulty > 1)
                     {
                         //レーザー
-                        int max = (((int)Difficulty - 1) * 4);
+                        int max = ((int)Difficulty - 1) * 4;
                         for (int i = 0; i < max; i++)
                         {
                             Bullet_StraightLaser bl =
